@@ -1,3 +1,4 @@
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System;
@@ -7,7 +8,7 @@ using WeinRechnerWinForm.Models;
 
 namespace WeinRechnerWinForm.Business
 {
-    public static class PdfHelper
+    public static partial class PdfHelper
     {
         /// <summary>
         /// Builds a one-page portrait PDF for the concentration result. It then asks for a save

@@ -1,3 +1,4 @@
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -12,7 +13,7 @@ namespace WeinRechnerWinForm.Business
     /// Static helper that lays out a single A4-style page of results and inputs with PdfSharp, then
     /// asks the user where to save it and opens the saved file.
     /// </summary>
-    public static class PdfHelper
+    public static partial class PdfHelper
     {
         /// <summary>
         /// Energy-value export for must: two results and two inputs; the layout mirrors the

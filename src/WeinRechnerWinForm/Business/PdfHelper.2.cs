@@ -1,3 +1,4 @@
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System;
@@ -8,7 +9,7 @@ using WeinRechnerWinForm.Models;
 
 namespace WeinRechnerWinForm.Business
 {
-    public static class PdfHelper
+    public static partial class PdfHelper
     {
         /// <summary>
         /// Builds a one-page blending report from the result and shows a save dialog. If a file is

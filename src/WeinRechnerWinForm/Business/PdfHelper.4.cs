@@ -1,10 +1,11 @@
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 using WeinRechnerWinForm.Models;
 
 namespace WeinRechnerWinForm.Business
 {
-    public static class PdfHelper
+    public static partial class PdfHelper
     {
 
         /// <summary>

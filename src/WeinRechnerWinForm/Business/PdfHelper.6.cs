@@ -1,3 +1,4 @@
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
@@ -13,7 +14,7 @@ namespace WeinRechnerWinForm.Business
     /// Each method lays out one fixed landscape page with absolute coordinates in points, then asks
     /// for a save location and opens the saved file.
     /// </summary>
-    public static class PdfHelper
+    public static partial class PdfHelper
     {
         /// <summary>
         /// Builds the report for the back-calculation that starts from the blend wine amount, shows

@@ -1,3 +1,4 @@
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System;
@@ -6,7 +7,7 @@ using Convert = System.Convert;
 
 namespace WeinRechnerWinForm.Business
 {
-    public static class PdfHelper
+    public static partial class PdfHelper
     {
         /// <summary>
         /// Builds the double-salt report on one page, asks for a save location, and then opens the

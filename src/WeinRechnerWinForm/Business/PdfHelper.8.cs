@@ -1,3 +1,4 @@
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using WeinRechnerWinForm.Models;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
@@ -8,7 +9,7 @@ using System.Windows.Forms;
 
 namespace WeinRechnerWinForm.Business
 {
-    public static class PdfHelper
+    public static partial class PdfHelper
     {
 
         /// <summary>

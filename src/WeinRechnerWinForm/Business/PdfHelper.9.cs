@@ -1,3 +1,4 @@
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System;
@@ -11,7 +12,7 @@ namespace WeinRechnerWinForm.Business
     /// Builds the two PDF reports of the calculator; each call makes a one-page document, asks for
     /// a target file and then opens it with the program registered for PDF files.
     /// </summary>
-    public static class PdfHelper
+    public static partial class PdfHelper
     {
         /// <summary>
         /// Lays out two columns: input values on the left between x = 50 and the divider, results

@@ -1,3 +1,4 @@
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using Weinrechner.Models;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
@@ -13,7 +14,7 @@ namespace WeinRechnerWinForm.Business
     /// page, asks for a target file, saves there and opens the file in the viewer registered for
     /// .pdf.
     /// </summary>
-    public static class PdfHelper
+    public static partial class PdfHelper
     {
 
         #region ergebnis_gen_vs
@@ -353,20 +354,20 @@ namespace WeinRechnerWinForm.Business
 
 
             // These rows are declared outside the branches because either warning may use them.
-            XRect rec3 = new XRect(50, 330, page.Width - 200, 600);
+            XRect rec3_ = new XRect(50, 330, page.Width - 200, 600);
             XRect rec4 = new XRect(50, 350, page.Width - 200, 600);
 
             // meldung1 is tested first, so if both flags are set only the 15 % warning is printed.
-            // Both warnings reuse rec3 and rec4 at y 330 and 350. This is a separate local rec3
-            // from the one inside the branch above.
+            // Both warnings reuse rec3_ and rec4 at y 330 and 350. rec3_ is named apart from the
+            // rec3 inside the branches above.
             if (ergebnis.meldung1 == true)
             {
-                gfx.DrawString("Achtung: Falls es sich beim Verschnittpartner um Wein handelt,", fonta_b, XBrushes.Black, rec3, XStringFormats.TopLeft);
+                gfx.DrawString("Achtung: Falls es sich beim Verschnittpartner um Wein handelt,", fonta_b, XBrushes.Black, rec3_, XStringFormats.TopLeft);
                 gfx.DrawString("ist der max. Verschnitt von 15% überschritten!", fonta_b, XBrushes.Black, rec4, XStringFormats.TopLeft);
 
             } else if (ergebnis.meldung2 == true)
             {
-                gfx.DrawString("Achtung: Falls es sich beim Verschnittpartner um Wein handelt,", fonta_b, XBrushes.Black, rec3, XStringFormats.TopLeft);
+                gfx.DrawString("Achtung: Falls es sich beim Verschnittpartner um Wein handelt,", fonta_b, XBrushes.Black, rec3_, XStringFormats.TopLeft);
                 gfx.DrawString("ist der max. Verschnitt von 25% überschritten!", fonta_b, XBrushes.Black, rec4, XStringFormats.TopLeft);
 
             }
