@@ -1,6 +1,7 @@
 using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using Weinrechner.Models;
 using PdfSharp.Drawing;
+using PdfSharp.Fonts;
 using PdfSharp.Pdf;
 using System;
 using System.Windows.Forms;
@@ -16,6 +17,11 @@ namespace WeinRechnerWinForm.Business
     /// </summary>
     public static partial class PdfHelper
     {
+        // PDFsharp 6 finds no system fonts on some platforms; the fonts shipped with it are the fallback.
+        static PdfHelper()
+        {
+            GlobalFontSettings.FallbackFontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+        }
 
         #region ergebnis_gen_vs
         /// <summary>
