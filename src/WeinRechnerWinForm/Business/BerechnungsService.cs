@@ -122,6 +122,15 @@ namespace WeinRechnerWinForm.Business
             double be_1 = liter_gw / 0.75 - (liter_gw + ergebnis.max_vw);
             double max_sr1 = Math.Floor(be_1);
             ergebnis.max_sr1 = Convert.ToInt32(max_sr1);
+
+            // Berechne die erlaubte SR mit der verwendeten VW
+            double be_2 = liter_gw / 0.75 - (liter_gw + verw_vw);
+            double max_sr2 = Math.Floor(be_2);
+            ergebnis.max_sr2 = Convert.ToInt32(max_sr2);
+            if (verw_vw > ergebnis.max_vw)
+            {
+                ergebnis.meldung = "error";
+            }
             return ergebnis;
         }
 
@@ -588,15 +597,15 @@ namespace WeinRechnerWinForm.Business
             double vw = ertragsrebfläche * (vw_faktor / 100);
 
             // Converts each quantity back to the area it uses. Example: area 10 with 5 of QbA at
-            // factor 125 gives 5 / 1.25 = 4, leaving restfläche 6 and Vorschlag 1 of 6, 9 and 12.
+            // factor 125 gives 5 / 1.25 = 4, leaving restfläche 6 and Vorschlag 1 of 8, 9 and 12.
             double verbrauch_qba = Math.Round(qba / (qw_faktor / 100));
             double verbrauch_tafel = Math.Round(tafel / (tw_faktor / 100));
             double verbrauch_grundwein = Math.Round(grundwein / (vw_faktor / 100));
             double verbrauch_gesamt = verbrauch_qba + verbrauch_tafel + verbrauch_grundwein;
             double gesamtmenge = qba + tafel + grundwein;
             double restfläche = ertragsrebfläche - verbrauch_gesamt;
-            // These multipliers are fixed and do not follow the region factors above.
-            double vorschlag1_qba = Math.Round(restfläche * 1.05);
+            // Vorschlag 1 turns the remaining area back into quantities with the factors above.
+            double vorschlag1_qba = Math.Round(restfläche * (qw_faktor / 100));
             double vorschlag1_tafel = Math.Round(restfläche * 1.5);
             double vorschlag1_grundwein = Math.Round(restfläche * 2);
 

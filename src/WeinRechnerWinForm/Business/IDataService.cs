@@ -16,7 +16,7 @@ namespace WeinRechnerWinForm.Business
         /// </summary>
         bool ReadSettings();
         /// <summary>
-        /// Implementations may store consent without honouring the value passed in.
+        /// Stores the consent value passed in.
         /// </summary>
         void WriteSettings(bool best);
         void CreatePdf(Ergebnis_gen_Vs ergebnis);

@@ -221,16 +221,14 @@ namespace WeinRechnerWinForm.Business
             XRect ergebnis4_r4 = new XRect(600, 280, (GHEPage.Width - 200), 600);
 
             // The gw out-of-range case (above gesamtmenge or negative) writes "0" into both the gw
-            // and qw_pw columns. It is a plain if, so the qw_pw test below still runs afterwards.
+            // and qw_pw columns; the qw_pw test below runs only when gw is in range.
             if (ergebnis.vorschlag1_gw > ergebnis.gesamtmenge || ergebnis.vorschlag1_gw < 0)
             {
                 graph2.DrawString("0", font_zahlen, XBrushes.Black, ergebnis4_r2, XStringFormats.TopLeft);
                 graph2.DrawString("0", font_zahlen, XBrushes.Black, ergebnis4_r4, XStringFormats.TopLeft);
             }
-            // Whenever this test is false, the else branch draws the computed gw and qw_pw shares.
-            // If the gw check above already drew "0" in the same rectangles, the two outputs
-            // overlap on the page.
-            if (ergebnis.vorschlag1_qw_pw > ergebnis.gesamtmenge || ergebnis.vorschlag1_qw_pw < 0)
+            // When neither test fires, the else branch draws the computed gw and qw_pw shares.
+            else if (ergebnis.vorschlag1_qw_pw > ergebnis.gesamtmenge || ergebnis.vorschlag1_qw_pw < 0)
             {
                 graph2.DrawString("0", font_zahlen, XBrushes.Black, ergebnis4_r2, XStringFormats.TopLeft);
                 graph2.DrawString("0", font_zahlen, XBrushes.Black, ergebnis4_r4, XStringFormats.TopLeft);
@@ -255,15 +253,14 @@ namespace WeinRechnerWinForm.Business
             graph2.DrawString(Convert.ToString(ergebnis.vorschlag1_dw_lw), font_zahlen, XBrushes.Black, ergebnis5_r2, XStringFormats.TopLeft);
             XRect ergebnis5_r3 = new XRect(600, 330, (GHEPage.Width - 200), 600);
 
-            // The litre row repeats the range checks of the hectare row above and keeps the same
-            // if / if-else structure, so both rows show the same overlap behaviour. Change both
-            // rows together.
+            // The litre row repeats the range checks of the hectare row above in the same
+            // if / else-if structure. Change both rows together.
             if (ergebnis.vorschlag1_gw > ergebnis.gesamtmenge || ergebnis.vorschlag1_gw < 0)
             {
                 graph2.DrawString("Menge ok?", font_zahlen, XBrushes.Black, ergebnis5_r1, XStringFormats.TopLeft);
                 graph2.DrawString("Menge ok?", font_zahlen, XBrushes.Black, ergebnis5_r3, XStringFormats.TopLeft);
             }
-            if (ergebnis.vorschlag1_qw_pw > ergebnis.gesamtmenge || ergebnis.vorschlag1_qw_pw < 0)
+            else if (ergebnis.vorschlag1_qw_pw > ergebnis.gesamtmenge || ergebnis.vorschlag1_qw_pw < 0)
             {
                 graph2.DrawString("Menge ok?", font_zahlen, XBrushes.Black, ergebnis5_r1, XStringFormats.TopLeft);
                 graph2.DrawString("Menge ok?", font_zahlen, XBrushes.Black, ergebnis5_r3, XStringFormats.TopLeft);

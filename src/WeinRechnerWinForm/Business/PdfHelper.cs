@@ -69,7 +69,7 @@ namespace WeinRechnerWinForm.Business
            
             XRect rec4 = new XRect(50, 260, page.Width - 200, 600);
             gfx.DrawString("max. Menge Süßreserve: ", fonta, XBrushes.Black, rec4, XStringFormats.TopLeft);
-            gfx.DrawString(Convert.ToString(ergebnis.max_sr2), fonta_b, XBrushes.Black, rec4, XStringFormats.TopRight);
+            gfx.DrawString(Convert.ToString(ergebnis.max_sr1), fonta_b, XBrushes.Black, rec4, XStringFormats.TopRight);
            
             XRect rec5 = new XRect(50, 310, page.Width - 200, 600);
             gfx.DrawString("3.Verschnittberechnung: Grundwein + Verschnittwein + Süßreserve", fontb, XBrushes.Black, rec5, XStringFormats.TopLeft);
@@ -80,7 +80,7 @@ namespace WeinRechnerWinForm.Business
 
             XRect rec7 = new XRect(50, 370, page.Width - 200, 600);
             gfx.DrawString("max. Menge Süßreserve: ", fonta, XBrushes.Black, rec7, XStringFormats.TopLeft);
-            gfx.DrawString(Convert.ToString(ergebnis.max_sr1), fonta_b, XBrushes.Black, rec7, XStringFormats.TopRight);
+            gfx.DrawString(Convert.ToString(ergebnis.max_sr2), fonta_b, XBrushes.Black, rec7, XStringFormats.TopRight);
 
             // Separates the results from the input section. Its x range of 0 to 600 is fixed
             // rather than taken from page.Width.

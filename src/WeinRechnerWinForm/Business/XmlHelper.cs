@@ -32,8 +32,8 @@ namespace WeinRechnerWinForm.Business
         }
 
         /// <summary>
-        /// Always stores true, whatever best is, replacing the first child of the settings root, so
-        /// the consent element is expected to come first.
+        /// Stores best as true or false, replacing the first child of the settings root, so the
+        /// consent element is expected to come first.
         /// </summary>
         internal static void WriteSettings(bool best)
         {
@@ -43,7 +43,7 @@ namespace WeinRechnerWinForm.Business
                 XmlNodeList xnList = doc.SelectNodes("/settings");
                 XmlNode xn = xnList[0];
                 elem = doc.CreateElement("zugestimmt");
-                elem.InnerText = "true";
+                elem.InnerText = best ? "true" : "false";
                 xn.ReplaceChild(elem, xn.ChildNodes.Item(0));
                 doc.Save("settings.xml");
            
