@@ -66,7 +66,7 @@ namespace WeinRechner.Tests
                 }
                 window = window.Split('\n')[0];
                 Run("xdotool", "windowfocus " + window);
-                Thread.Sleep(300);
+                Thread.Sleep(500);
                 Run("xdotool", "type --delay 10 " + file);
                 Run("xdotool", "key " + key);
             });
