@@ -22,6 +22,11 @@ namespace WeinRechnerBeispiel
             {
                 Console.Write("Stimmen Sie den Nutzungsbedingungen zu? (j/n): ");
                 datenzugriff.WriteSettings((Console.ReadLine() ?? "").Trim().ToLower() == "j");
+                if (!datenzugriff.ReadSettings())
+                {
+                    Console.WriteLine("Ohne Zustimmung keine Berechnung.");
+                    return 2;
+                }
             }
 
             double mengeLiter;
