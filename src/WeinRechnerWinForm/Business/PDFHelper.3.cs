@@ -132,6 +132,7 @@ namespace WeinRechnerWinForm.Business
                 // association exists, it throws.
                 System.Diagnostics.Process.Start(saveFileDialog1.FileName);
             }
+            saveFileDialog1.Dispose();
             #endregion
         }
 
@@ -312,6 +313,7 @@ namespace WeinRechnerWinForm.Business
                 fs.Close();
                 System.Diagnostics.Process.Start(saveFileDialog1.FileName);
             }
+            saveFileDialog1.Dispose();
             #endregion
 
         }

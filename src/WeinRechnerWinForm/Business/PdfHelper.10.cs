@@ -125,6 +125,7 @@ namespace WeinRechnerWinForm.Business
                 // Opens the saved PDF with whatever program Windows associates with the file type.
                 Process.Start($"{ savefile.FileName}");
             }
+            savefile.Dispose();
         }
 
         /// <summary>
@@ -224,6 +225,7 @@ namespace WeinRechnerWinForm.Business
                 fileStream.Close();
                 Process.Start($"{ savefile.FileName}");
             }
+            savefile.Dispose();
         }
     }
 }

@@ -290,6 +290,7 @@ namespace WeinRechnerWinForm.Business
                 // file opens in whatever program is associated with .pdf.
                 Process.Start(sfd.FileName);
             }
+            sfd.Dispose();
         }
 
         /// <summary>
@@ -505,6 +506,7 @@ namespace WeinRechnerWinForm.Business
                 // The shell opens the saved file in the program associated with .pdf.
                 Process.Start(sfd.FileName);
             }
+            sfd.Dispose();
         }
     }
 }

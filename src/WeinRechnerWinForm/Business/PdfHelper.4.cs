@@ -186,6 +186,7 @@ namespace WeinRechnerWinForm.Business
                 System.Diagnostics.Process.Start(saveFileDialog.FileName);
 
             }
+            saveFileDialog.Dispose();
         }
 
 
@@ -321,6 +322,7 @@ namespace WeinRechnerWinForm.Business
                 System.Diagnostics.Process.Start(saveFileDialog.FileName);
 
             }
+            saveFileDialog.Dispose();
         }
 
     }

@@ -244,6 +244,7 @@ namespace WeinRechnerWinForm.Business
                 // registered for .pdf files.
                 Process.Start(sfd.FileName);
             }
+            sfd.Dispose();
 
         }
 
@@ -460,6 +461,7 @@ namespace WeinRechnerWinForm.Business
                 // The shell opens the saved file in the default PDF viewer.
                 Process.Start(sfd.FileName);
             }
+            sfd.Dispose();
 
         }
     }

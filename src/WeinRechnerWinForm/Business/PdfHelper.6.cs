@@ -163,6 +163,7 @@ namespace WeinRechnerWinForm.Business
                 // the report opens right after saving.
                 Process.Start(saveFileDialog.FileName);
             }
+            saveFileDialog.Dispose();
         }
 
         /// <summary>
@@ -270,6 +271,7 @@ namespace WeinRechnerWinForm.Business
                 stream.Close();
                 Process.Start(saveFileDialog.FileName);
             }
+            saveFileDialog.Dispose();
         }
 
         /// <summary>
@@ -396,6 +398,7 @@ namespace WeinRechnerWinForm.Business
                 stream.Close();
                 Process.Start(saveFileDialog.FileName);
             }
+            saveFileDialog.Dispose();
         }
     }
 }

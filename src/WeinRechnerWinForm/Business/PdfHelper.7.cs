@@ -200,6 +200,7 @@ namespace WeinRechnerWinForm.Business
                 // Open the file for viwue;
                 System.Diagnostics.Process.Start(saveFileDialog1.FileName);
             }
+            saveFileDialog1.Dispose();
         }
         /// <summary>
         /// Builds the normal deacidification report. It follows the same layout rules and
@@ -330,6 +331,7 @@ namespace WeinRechnerWinForm.Business
                 // Open the file for viwue;
                 System.Diagnostics.Process.Start(saveFileDialog1.FileName);
             }
+            saveFileDialog1.Dispose();
         }
     }
 }

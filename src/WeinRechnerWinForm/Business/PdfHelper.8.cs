@@ -219,6 +219,7 @@ namespace WeinRechnerWinForm.Business
                 Process.Start(saveFileDialog.FileName);
 
             }
+            saveFileDialog.Dispose();
 
         }
 

@@ -544,6 +544,7 @@ namespace WeinRechnerWinForm.Business
                 // registered for .pdf; with no such program this throws.
                 System.Diagnostics.Process.Start(saveFileDialog1.FileName);
             }
+            saveFileDialog1.Dispose();
         }
 
         /// <summary>
@@ -769,6 +770,7 @@ namespace WeinRechnerWinForm.Business
 
                 System.Diagnostics.Process.Start(saveFileDialog1.FileName);
             }
+            saveFileDialog1.Dispose();
         }
     }
 }

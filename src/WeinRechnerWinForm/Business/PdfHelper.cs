@@ -138,6 +138,7 @@ namespace WeinRechnerWinForm.Business
                 //Start the file in associated viewer 
                 System.Diagnostics.Process.Start(saveFileDialog1.FileName);
             }
+            saveFileDialog1.Dispose();
 
 
             #endregion
@@ -274,6 +275,7 @@ namespace WeinRechnerWinForm.Business
                 //Start the file in associated viewer 
                 System.Diagnostics.Process.Start(saveFileDialog1.FileName);
             }
+            saveFileDialog1.Dispose();
 
 
             #endregion
@@ -438,6 +440,7 @@ namespace WeinRechnerWinForm.Business
                 //Start the file in associated viewer 
                 System.Diagnostics.Process.Start(saveFileDialog1.FileName);
             }
+            saveFileDialog1.Dispose();
 
 
             
