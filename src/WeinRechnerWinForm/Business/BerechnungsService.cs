@@ -8,7 +8,7 @@ namespace WeinRechnerWinForm.Business
     /// Stateless calculator: each method builds a new result object from its arguments alone, so
     /// calls can run in any order and share no state.
     /// </summary>
-    public class BerechnungsService : IBrechnungsService
+    public class BerechnungsService : IBerechnungsService
     {
         public Ergebnis_gen_Vs BerechneVerschnittGenerellService(double mengeLiter)
         {

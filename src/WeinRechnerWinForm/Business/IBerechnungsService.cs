@@ -4,11 +4,11 @@ using WeinRechnerWinForm.Models;
 namespace WeinRechnerWinForm.Business
 {
     /// <summary>
-    /// Die Schnittstelle für den BrechnungsService
+    /// Die Schnittstelle für den BerechnungsService
     /// 
     /// Die Schnittstelle enthält alle Berechnungs-Methoden der Anwendung.
     /// </summary>
-    internal interface IBrechnungsService
+    internal interface IBerechnungsService
     {
         /// <summary>
         /// Calculation contract: each method takes raw numeric inputs and returns a result object
