@@ -32,10 +32,8 @@ namespace WeinRechnerWinForm.Business
             
             
             XFont fontTitle = new XFont("Arial", 18, XFontStyle.BoldItalic);
-            XFont fontSubtitle = new XFont("Arial", 14, XFontStyle.Italic);
             XFont fontText = new XFont("Arial", 10, XFontStyle.Regular);
             XFont fontBold = new XFont("Arial", 10, XFontStyle.Bold);
-            XFont fontBold2 = new XFont("Arial", 14, XFontStyle.Underline);
             XFont fontDate = new XFont("Arial", 8, XFontStyle.Regular);
 
             //Title
@@ -566,10 +564,8 @@ namespace WeinRechnerWinForm.Business
 
 
             XFont fontTitle = new XFont("Arial", 18, XFontStyle.BoldItalic);
-            XFont fontSubtitle = new XFont("Arial", 14, XFontStyle.Italic);
             XFont fontText = new XFont("Arial", 10, XFontStyle.Regular);
             XFont fontBold = new XFont("Arial", 10, XFontStyle.Bold);
-            XFont fontBold2 = new XFont("Arial", 14, XFontStyle.Underline);
             XFont fontDate = new XFont("Arial", 8, XFontStyle.Regular);
 
             //Title

@@ -2,7 +2,6 @@ using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System;
-using Convert = System.Convert;
 
 
 namespace WeinRechnerWinForm.Business
@@ -27,7 +26,7 @@ namespace WeinRechnerWinForm.Business
 
             XFont font = new XFont("Arial", 22, XFontStyle.BoldItalic);
 
-            XFont fõnt = new XFont("Arial", 18, XFontStyle.Italic);
+            XFont fontHeader = new XFont("Arial", 18, XFontStyle.Italic);
 
             XFont font1 = new XFont("Arial", 13, XFontStyle.Regular);
 
@@ -109,7 +108,7 @@ namespace WeinRechnerWinForm.Business
 
             XRect rect_gesamt10 = new XRect(50, 320, page.Width - 200, 600);
 
-            gfx.DrawString("Eingabe", fõnt, XBrushes.Black,
+            gfx.DrawString("Eingabe", fontHeader, XBrushes.Black,
                 rect_gesamt10, XStringFormats.TopLeft);
 
             XRect rect_gesamt11 = new XRect(50, 350, page.Width - 200, 600);
@@ -221,7 +220,7 @@ namespace WeinRechnerWinForm.Business
 
             XFont font = new XFont("Arial", 22, XFontStyle.BoldItalic);
 
-            XFont fõnt = new XFont("Arial", 18, XFontStyle.Italic);
+            XFont fontHeader = new XFont("Arial", 18, XFontStyle.Italic);
 
             XFont font1 = new XFont("Arial", 13, XFontStyle.Regular);
 
@@ -253,7 +252,7 @@ namespace WeinRechnerWinForm.Business
 
             XRect rect_gesamt10 = new XRect(50, 210, page.Width - 200, 600);
 
-            gfx.DrawString("Eingabe", fõnt, XBrushes.Black,
+            gfx.DrawString("Eingabe", fontHeader, XBrushes.Black,
                 rect_gesamt10, XStringFormats.TopLeft);
 
             XRect rect_gesamt11 = new XRect(50, 240, page.Width - 200, 600);

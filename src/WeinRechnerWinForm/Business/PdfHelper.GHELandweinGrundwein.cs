@@ -36,27 +36,24 @@ namespace WeinRechnerWinForm.Business
             XGraphics pdf_graphics = XGraphics.FromPdfPage(pdf_page);
 
             //*** Erzeuge Schriften
-            XFont fontBold20 = new XFont("Arial", 18, XFontStyle.BoldItalic);
-            // The number in each font name is not its point size. The size is the second
-            // constructor argument, so this font is 14 pt.
-            XFont fontBold16 = new XFont("Arial", 14, XFontStyle.Italic);
-            XFont font12 = new XFont("Arial", 10, XFontStyle.Regular);
-            XFont font12bold = new XFont("Arial", 10, XFontStyle.Bold);
-            XFont font10 = new XFont("Arial", 8, XFontStyle.Regular);
+            XFont fontBoldItalic18 = new XFont("Arial", 18, XFontStyle.BoldItalic);
+            XFont font10 = new XFont("Arial", 10, XFontStyle.Regular);
+            XFont font10bold = new XFont("Arial", 10, XFontStyle.Bold);
+            XFont font8 = new XFont("Arial", 8, XFontStyle.Regular);
 
             //*** Zeichne Text im Dokument
-            pdf_graphics.DrawString("Gesamthektarertrag", fontBold20, XBrushes.Black,
+            pdf_graphics.DrawString("Gesamthektarertrag", fontBoldItalic18, XBrushes.Black,
               new XRect(50, 50, pdf_page.Width, pdf_page.Height),
               XStringFormats.TopLeft);
 
             // The header fields are placed at x = 50, 400 and 600 on one line at y = 80.
-            pdf_graphics.DrawString("Weinbezeichnung: " + ergebnis.wein, font12,
+            pdf_graphics.DrawString("Weinbezeichnung: " + ergebnis.wein, font10,
               XBrushes.Black, new XRect(50, 80, pdf_page.Width, pdf_page.Height),
               XStringFormats.TopLeft);
-            pdf_graphics.DrawString("Anbaugebiet: " + ergebnis.gebiet, font12,
+            pdf_graphics.DrawString("Anbaugebiet: " + ergebnis.gebiet, font10,
               XBrushes.Black, new XRect(400, 80, pdf_page.Width, pdf_page.Height),
               XStringFormats.TopLeft);
-            pdf_graphics.DrawString("Erntejahr: " + ergebnis.jahr, font12,
+            pdf_graphics.DrawString("Erntejahr: " + ergebnis.jahr, font10,
               XBrushes.Black, new XRect(600, 80, pdf_page.Width, pdf_page.Height),
               XStringFormats.TopLeft);
 
@@ -65,39 +62,39 @@ namespace WeinRechnerWinForm.Business
             // Labels sit at x = 50. The value columns sit at x = 300, 400 and 600, matching the
             // three group headers in the row at y = 180. Each rectangle is only an anchor for
             // top-left text.
-            pdf_graphics.DrawString("Bezugrebfläche nach EU-Winbaukartei (ha):", font12,
+            pdf_graphics.DrawString("Bezugrebfläche nach EU-Winbaukartei (ha):", font10,
                 XBrushes.Black, tabelle1r1T1, XStringFormats.TopLeft);
 
             //Bezugsrebfläche_Wert
             XRect tabelle1r1W1 = new XRect(300, 130, pdf_page.Width - 200, 600);
             // The stored area is divided by 10000 to print hectares. For example, 25000 becomes
             // 2.5 when the field is a floating type.
-            pdf_graphics.DrawString(Convert.ToString(ergebnis.rebflaeche / 10000), font12bold,
+            pdf_graphics.DrawString(Convert.ToString(ergebnis.rebflaeche / 10000), font10bold,
             XBrushes.Black, tabelle1r1W1, XStringFormats.TopLeft);
 
             //Qualitätsgruppen
             XRect tabelle1r2T1 = new XRect(50, 180, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Qualitätsgruppen", font12,
+            pdf_graphics.DrawString("Qualitätsgruppen", font10,
                 XBrushes.Black, tabelle1r2T1, XStringFormats.TopLeft);
 
             //Grundwein
             XRect tabelle1r2T2 = new XRect(300, 180, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Grundwein", font12,
+            pdf_graphics.DrawString("Grundwein", font10,
                 XBrushes.Black, tabelle1r2T2, XStringFormats.TopLeft);
 
             //Deutscher Wein/ Landwein
             XRect tabelle1r2T3 = new XRect(400, 180, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Deutscher Wein/ Landwein", font12,
+            pdf_graphics.DrawString("Deutscher Wein/ Landwein", font10,
                 XBrushes.Black, tabelle1r2T3, XStringFormats.TopLeft);
 
             //Prädikats-/ Qualitätswein
             XRect tabelle1r2T4 = new XRect(600, 180, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Prädikats-/ Qualitätswein", font12,
+            pdf_graphics.DrawString("Prädikats-/ Qualitätswein", font10,
                 XBrushes.Black, tabelle1r2T4, XStringFormats.TopLeft);
 
             //Hektarertrag nach der Landesverordnung in Liter (Zeile3) 
             XRect tabelle1r3T1 = new XRect(50, 230, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Hektaretrag nach der Landesverordnung in Liter", font12,
+            pdf_graphics.DrawString("Hektaretrag nach der Landesverordnung in Liter", font10,
                 XBrushes.Black, tabelle1r3T1, XStringFormats.TopLeft);
 
             // Hektaretrag Grundwein
@@ -105,27 +102,27 @@ namespace WeinRechnerWinForm.Business
             // The printed per-hectare yield is the stored value times 100, to match the litre
             // label. For example, 120 prints as 12000. The area rows divide by this same scaled
             // figure.
-            pdf_graphics.DrawString(Convert.ToString(ergebnis.ertragswert_gw * 100), font12bold,
+            pdf_graphics.DrawString(Convert.ToString(ergebnis.ertragswert_gw * 100), font10bold,
              XBrushes.Black, tabelle1r3W1, XStringFormats.TopLeft);
 
             // Hektaretrag Deutscher Wein/ Landwein
             XRect tabelle1r3W2 = new XRect(400, 230, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString(Convert.ToString(ergebnis.ertragswert_dw_lw * 100), font12bold,
+            pdf_graphics.DrawString(Convert.ToString(ergebnis.ertragswert_dw_lw * 100), font10bold,
              XBrushes.Black, tabelle1r3W2, XStringFormats.TopLeft);
 
             // Hektaretrag Prädikats-/ Qualitätswein
             XRect tabelle1r3W3 = new XRect(600, 230, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString(Convert.ToString(ergebnis.ertragswert_qw_pw * 100), font12bold,
+            pdf_graphics.DrawString(Convert.ToString(ergebnis.ertragswert_qw_pw * 100), font10bold,
              XBrushes.Black, tabelle1r3W3, XStringFormats.TopLeft);
 
             //Bezugsrebfläche zur Vermarktung (Zeile5)
             XRect tabelle1r5T1 = new XRect(50, 280, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Bezugrebfläche zur Vermarktung", font12,
+            pdf_graphics.DrawString("Bezugrebfläche zur Vermarktung", font10,
                 XBrushes.Black, tabelle1r5T1, XStringFormats.TopLeft);
 
             //pro Qualitätsgruppe in ha
             XRect tabelle1r5T2 = new XRect(50, 290, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("pro Qualitätsgruppe in ha", font12,
+            pdf_graphics.DrawString("pro Qualitätsgruppe in ha", font10,
                 XBrushes.Black, tabelle1r5T2, XStringFormats.TopLeft);
 
             // Rebfläche_Deutscher Wein/ Landwein
@@ -134,7 +131,7 @@ namespace WeinRechnerWinForm.Business
             // rounded to 4 decimals. For example, 30000 / (100 * 100) = 3 ha. The divisor uses the
             // same ×100 scaling as the yield row above, so the two rows stay consistent.
             pdf_graphics.DrawString(Convert.ToString(Math.Round(ergebnis.landwein_dw_lw / (ergebnis.ertragswert_dw_lw * 100), 4)),
-                font12bold, XBrushes.Black, tabelle1r5W1, XStringFormats.TopLeft);
+                font10bold, XBrushes.Black, tabelle1r5W1, XStringFormats.TopLeft);
 
             // Rebfläche_Grundwein
             XRect tabelle1r5W2 = new XRect(300, 280, pdf_page.Width - 200, 600);
@@ -147,9 +144,9 @@ namespace WeinRechnerWinForm.Business
             // area and amount rows always agree on which branch was taken.
             if (ergebnis.landwein_gw < 0 || ergebnis.landwein_qw_pw < 0)
             {
-                pdf_graphics.DrawString("0", font12bold,
+                pdf_graphics.DrawString("0", font10bold,
                     XBrushes.Black, tabelle1r5W2, XStringFormats.TopLeft);
-                pdf_graphics.DrawString("0", font12bold,
+                pdf_graphics.DrawString("0", font10bold,
                  XBrushes.Black, tabelle1r5W3, XStringFormats.TopLeft);
             }
             else
@@ -157,26 +154,26 @@ namespace WeinRechnerWinForm.Business
                 // Same formula as the Landwein area: amount / (ertragswert * 100), rounded to 4
                 // places. For example, 12500 / (125 * 100) = 1 ha.
                 pdf_graphics.DrawString(Convert.ToString(Math.Round(ergebnis.landwein_gw / (ergebnis.ertragswert_gw * 100), 4)),
-                font12bold, XBrushes.Black, tabelle1r5W2, XStringFormats.TopLeft);
+                font10bold, XBrushes.Black, tabelle1r5W2, XStringFormats.TopLeft);
                 pdf_graphics.DrawString(Convert.ToString(Math.Round(ergebnis.landwein_qw_pw / (ergebnis.ertragswert_qw_pw * 100), 4)),
-                 font12bold, XBrushes.Black, tabelle1r5W3, XStringFormats.TopLeft);
+                 font10bold, XBrushes.Black, tabelle1r5W3, XStringFormats.TopLeft);
             }
 
             //Berechnung des Gesamthektarertrags in Liter
             XRect tabelle1r6T1 = new XRect(50, 330, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Berechnung des Gesamthektarertrags in Liter", font12,
+            pdf_graphics.DrawString("Berechnung des Gesamthektarertrags in Liter", font10,
                 XBrushes.Black, tabelle1r6T1, XStringFormats.TopLeft);
 
             //(=Festlegung der max. vermarktbaren Menge)
             XRect tabelle1r6T2 = new XRect(50, 340, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("(=Festlegung der max. vermarktbaren Menge)", font12,
+            pdf_graphics.DrawString("(=Festlegung der max. vermarktbaren Menge)", font10,
                 XBrushes.Black, tabelle1r6T2, XStringFormats.TopLeft);
 
             // erechnung des Gesamthektarertrags in Liter _ Deutscher Wein/ Landwein
             XRect tabelle1r6W1 = new XRect(400, 330, pdf_page.Width - 200, 600);
             // The amount is printed unrounded, exactly as stored in the result.
             pdf_graphics.DrawString(Convert.ToString(ergebnis.landwein_dw_lw),
-            font12bold, XBrushes.Black, tabelle1r6W1, XStringFormats.TopLeft);
+            font10bold, XBrushes.Black, tabelle1r6W1, XStringFormats.TopLeft);
 
             // erechnung des Gesamthektarertrags in Liter _ Grundwein
             XRect tabelle1r6W2 = new XRect(300, 330, pdf_page.Width - 200, 600);
@@ -187,22 +184,22 @@ namespace WeinRechnerWinForm.Business
             // checks the quantities.
             if (ergebnis.landwein_gw < 0 || ergebnis.landwein_qw_pw < 0)
             {
-                pdf_graphics.DrawString("Menge ok?", font12bold,
+                pdf_graphics.DrawString("Menge ok?", font10bold,
                     XBrushes.Black, tabelle1r6W2, XStringFormats.TopLeft);
-                pdf_graphics.DrawString("Menge ok?", font12bold,
+                pdf_graphics.DrawString("Menge ok?", font10bold,
                     XBrushes.Black, tabelle1r6W3, XStringFormats.TopLeft);
             }
             else
             {
                 pdf_graphics.DrawString(Convert.ToString(ergebnis.landwein_gw),
-                font12bold, XBrushes.Black, tabelle1r6W2, XStringFormats.TopLeft);
+                font10bold, XBrushes.Black, tabelle1r6W2, XStringFormats.TopLeft);
                 pdf_graphics.DrawString(Convert.ToString(ergebnis.landwein_qw_pw),
-                    font12bold, XBrushes.Black, tabelle1r6W3, XStringFormats.TopLeft);
+                    font10bold, XBrushes.Black, tabelle1r6W3, XStringFormats.TopLeft);
             }
 
             //Dieser Ausdruck dient als Hilfe zum Ausfüllen der GHE-Meldung zur internen Verwendung!
             XRect tabelle1T1End1 = new XRect(50, 400, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Dieser Ausdruck dient als Hilfe zum Ausfüllen der GHE-Meldung zur internen Verwendung", font12bold,
+            pdf_graphics.DrawString("Dieser Ausdruck dient als Hilfe zum Ausfüllen der GHE-Meldung zur internen Verwendung", font10bold,
                 XBrushes.Black, tabelle1T1End1, XStringFormats.TopLeft);
 
             // One rectangle is reused with TopLeft, TopCenter and TopRight alignments. This
@@ -210,10 +207,10 @@ namespace WeinRechnerWinForm.Business
             XRect tableEnd = new XRect(50, 550, pdf_page.Width - 200, 600);
             // DateTime.Now is converted with the current culture, so the printed timestamp format
             // follows the machine's settings.
-            pdf_graphics.DrawString(Convert.ToString(DateTime.Now), font10,
+            pdf_graphics.DrawString(Convert.ToString(DateTime.Now), font8,
                 XBrushes.Black, tableEnd, XStringFormats.TopLeft);
-            pdf_graphics.DrawString("(c) WeinrechnerApp by Musterbehörde Weinbau", font10, XBrushes.Black, tableEnd, XStringFormats.TopCenter);
-            pdf_graphics.DrawString("www.musterbehoerde.example", font10, XBrushes.Black, tableEnd, XStringFormats.TopRight);
+            pdf_graphics.DrawString("(c) WeinrechnerApp by Musterbehörde Weinbau", font8, XBrushes.Black, tableEnd, XStringFormats.TopCenter);
+            pdf_graphics.DrawString("www.musterbehoerde.example", font8, XBrushes.Black, tableEnd, XStringFormats.TopRight);
 
             SaveFileDialog sfd = new SaveFileDialog();
             // The filter holds one "description|pattern" pair, so FilterIndex is 1 whenever this
@@ -271,89 +268,86 @@ namespace WeinRechnerWinForm.Business
             XGraphics pdf_graphics = XGraphics.FromPdfPage(pdf_page);
 
             //*** Erzeuge Schriften
-            XFont fontBold20 = new XFont("Arial", 18, XFontStyle.BoldItalic);
-            // The font names do not match their sizes. Read the second argument for the point
-            // size.
-            XFont fontBold16 = new XFont("Arial", 14, XFontStyle.Italic);
-            XFont font12 = new XFont("Arial", 10, XFontStyle.Regular);
-            XFont font12bold = new XFont("Arial", 10, XFontStyle.Bold);
-            XFont font10 = new XFont("Arial", 8, XFontStyle.Regular);
+            XFont fontBoldItalic18 = new XFont("Arial", 18, XFontStyle.BoldItalic);
+            XFont font10 = new XFont("Arial", 10, XFontStyle.Regular);
+            XFont font10bold = new XFont("Arial", 10, XFontStyle.Bold);
+            XFont font8 = new XFont("Arial", 8, XFontStyle.Regular);
 
             //*** Zeichne Text im Dokument
-            pdf_graphics.DrawString("Gesamthektarertrag", fontBold20, XBrushes.Black,
+            pdf_graphics.DrawString("Gesamthektarertrag", fontBoldItalic18, XBrushes.Black,
               new XRect(50, 50, pdf_page.Width, pdf_page.Height),
               XStringFormats.TopLeft);
 
-            pdf_graphics.DrawString("Weinbezeichnung: " + ergebnis.wein, font12,
+            pdf_graphics.DrawString("Weinbezeichnung: " + ergebnis.wein, font10,
               XBrushes.Black, new XRect(50, 80, pdf_page.Width, pdf_page.Height),
               XStringFormats.TopLeft);
-            pdf_graphics.DrawString("Anbaugebiet: " + ergebnis.gebiet, font12,
+            pdf_graphics.DrawString("Anbaugebiet: " + ergebnis.gebiet, font10,
               XBrushes.Black, new XRect(400, 80, pdf_page.Width, pdf_page.Height),
               XStringFormats.TopLeft);
-            pdf_graphics.DrawString("Erntejahr: " + ergebnis.jahr, font12,
+            pdf_graphics.DrawString("Erntejahr: " + ergebnis.jahr, font10,
               XBrushes.Black, new XRect(600, 80, pdf_page.Width, pdf_page.Height),
               XStringFormats.TopLeft);
 
             //Bezugsrebfläche
             XRect tabelle1r1T1 = new XRect(50, 130, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Bezugrebfläche nach EU-Winbaukartei (ha):", font12,
+            pdf_graphics.DrawString("Bezugrebfläche nach EU-Winbaukartei (ha):", font10,
                 XBrushes.Black, tabelle1r1T1, XStringFormats.TopLeft);
 
             //Bezugsrebfläche_Wert
             XRect tabelle1r1W1 = new XRect(300, 130, pdf_page.Width - 200, 600);
             // The stored area is divided by 10000 to print hectares, as in CreatePdf4.
-            pdf_graphics.DrawString(Convert.ToString(ergebnis.rebflaeche / 10000), font12bold,
+            pdf_graphics.DrawString(Convert.ToString(ergebnis.rebflaeche / 10000), font10bold,
             XBrushes.Black, tabelle1r1W1, XStringFormats.TopLeft);
 
             //Qualitätsgruppen
             XRect tabelle1r2T1 = new XRect(50, 180, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Qualitätsgruppen", font12,
+            pdf_graphics.DrawString("Qualitätsgruppen", font10,
                 XBrushes.Black, tabelle1r2T1, XStringFormats.TopLeft);
 
             //Grundwein
             XRect tabelle1r2T2 = new XRect(300, 180, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Grundwein", font12,
+            pdf_graphics.DrawString("Grundwein", font10,
                 XBrushes.Black, tabelle1r2T2, XStringFormats.TopLeft);
 
             //Deutscher Wein/ Landwein
             XRect tabelle1r2T3 = new XRect(400, 180, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Deutscher Wein/ Landwein", font12,
+            pdf_graphics.DrawString("Deutscher Wein/ Landwein", font10,
                 XBrushes.Black, tabelle1r2T3, XStringFormats.TopLeft);
 
             //Prädikats-/ Qualitätswein
             XRect tabelle1r2T4 = new XRect(600, 180, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Prädikats-/ Qualitätswein", font12,
+            pdf_graphics.DrawString("Prädikats-/ Qualitätswein", font10,
                 XBrushes.Black, tabelle1r2T4, XStringFormats.TopLeft);
 
             //Hektarertrag nach der Landesverordnung in Liter (Zeile3) 
             XRect tabelle1r3T1 = new XRect(50, 230, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Hektaretrag nach der Landesverordnung in Liter", font12,
+            pdf_graphics.DrawString("Hektaretrag nach der Landesverordnung in Liter", font10,
                 XBrushes.Black, tabelle1r3T1, XStringFormats.TopLeft);
 
             // Hektaretrag Grundwein
             XRect tabelle1r3W1 = new XRect(300, 230, pdf_page.Width - 200, 600);
             // The stored yield is scaled by 100 for the litre label, as in CreatePdf4.
-            pdf_graphics.DrawString(Convert.ToString(ergebnis.ertragswert_gw * 100), font12bold,
+            pdf_graphics.DrawString(Convert.ToString(ergebnis.ertragswert_gw * 100), font10bold,
              XBrushes.Black, tabelle1r3W1, XStringFormats.TopLeft);
 
             // Hektaretrag Deutscher Wein/ Landwein
             XRect tabelle1r3W2 = new XRect(400, 230, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString(Convert.ToString(ergebnis.ertragswert_dw_lw * 100), font12bold,
+            pdf_graphics.DrawString(Convert.ToString(ergebnis.ertragswert_dw_lw * 100), font10bold,
              XBrushes.Black, tabelle1r3W2, XStringFormats.TopLeft);
 
             // Hektaretrag Prädikats-/ Qualitätswein
             XRect tabelle1r3W3 = new XRect(600, 230, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString(Convert.ToString(ergebnis.ertragswert_qw_pw * 100), font12bold,
+            pdf_graphics.DrawString(Convert.ToString(ergebnis.ertragswert_qw_pw * 100), font10bold,
              XBrushes.Black, tabelle1r3W3, XStringFormats.TopLeft);
 
             //Bezugsrebfläche zur Vermarktung (Zeile5)
             XRect tabelle1r5T1 = new XRect(50, 280, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Bezugrebfläche zur Vermarktung", font12,
+            pdf_graphics.DrawString("Bezugrebfläche zur Vermarktung", font10,
                 XBrushes.Black, tabelle1r5T1, XStringFormats.TopLeft);
 
             //pro Qualitätsgruppe in ha
             XRect tabelle1r5T2 = new XRect(50, 290, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("pro Qualitätsgruppe in ha", font12,
+            pdf_graphics.DrawString("pro Qualitätsgruppe in ha", font10,
                 XBrushes.Black, tabelle1r5T2, XStringFormats.TopLeft);
 
             // Rebfläche_Grundwein
@@ -361,7 +355,7 @@ namespace WeinRechnerWinForm.Business
             // Area = grundwein_gw / (ertragswert_gw * 100), rounded to 4 decimals. For example,
             // 9000 / (90 * 100) = 1 ha.
             pdf_graphics.DrawString(Convert.ToString(Math.Round(ergebnis.grundwein_gw / (ergebnis.ertragswert_gw * 100), 4)),
-                font12bold, XBrushes.Black, tabelle1r5W1, XStringFormats.TopLeft);
+                font10bold, XBrushes.Black, tabelle1r5W1, XStringFormats.TopLeft);
 
             // Rebfläche_Deutscher Wein/ Landwein
             XRect tabelle1r5W2 = new XRect(400, 280, pdf_page.Width - 200, 600);
@@ -373,34 +367,34 @@ namespace WeinRechnerWinForm.Business
             // 0. The amount row uses the identical test.
             if (ergebnis.grundwein_dw_lw < 0 || ergebnis.grundwein_qw_pw < 0)
             {
-                pdf_graphics.DrawString("0", font12bold,
+                pdf_graphics.DrawString("0", font10bold,
                     XBrushes.Black, tabelle1r5W2, XStringFormats.TopLeft);
-                pdf_graphics.DrawString("0", font12bold,
+                pdf_graphics.DrawString("0", font10bold,
                  XBrushes.Black, tabelle1r5W3, XStringFormats.TopLeft);
             }
             else
             {
                 pdf_graphics.DrawString(Convert.ToString(Math.Round(ergebnis.grundwein_dw_lw / (ergebnis.ertragswert_dw_lw * 100), 4)),
-                    font12bold, XBrushes.Black, tabelle1r5W2, XStringFormats.TopLeft);
+                    font10bold, XBrushes.Black, tabelle1r5W2, XStringFormats.TopLeft);
                 pdf_graphics.DrawString(Convert.ToString(Math.Round(ergebnis.grundwein_qw_pw / (ergebnis.ertragswert_qw_pw * 100), 4)),
-                    font12bold, XBrushes.Black, tabelle1r5W3, XStringFormats.TopLeft);
+                    font10bold, XBrushes.Black, tabelle1r5W3, XStringFormats.TopLeft);
             }
 
             //Berechnung des Gesamthektarertrags in Liter
             XRect tabelle1r6T1 = new XRect(50, 330, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Berechnung des Gesamthektarertrags in Liter", font12,
+            pdf_graphics.DrawString("Berechnung des Gesamthektarertrags in Liter", font10,
                 XBrushes.Black, tabelle1r6T1, XStringFormats.TopLeft);
 
             //(=Festlegung der max. vermarktbaren Menge)
             XRect tabelle1r6T2 = new XRect(50, 340, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("(=Festlegung der max. vermarktbaren Menge)", font12,
+            pdf_graphics.DrawString("(=Festlegung der max. vermarktbaren Menge)", font10,
                 XBrushes.Black, tabelle1r6T2, XStringFormats.TopLeft);
 
             // erechnung des Gesamthektarertrags in Liter _ Grundwein
             XRect tabelle1r6W1 = new XRect(300, 330, pdf_page.Width - 200, 600);
             // The Grundwein amount is printed as stored, without rounding.
             pdf_graphics.DrawString(Convert.ToString(ergebnis.grundwein_gw),
-            font12bold, XBrushes.Black, tabelle1r6W1, XStringFormats.TopLeft);
+            font10bold, XBrushes.Black, tabelle1r6W1, XStringFormats.TopLeft);
 
             // erechnung des Gesamthektarertrags in Liter _ Deutscher Wein/ Landwein
             XRect tabelle1r6W2 = new XRect(400, 330, pdf_page.Width - 200, 600);
@@ -410,31 +404,31 @@ namespace WeinRechnerWinForm.Business
             // text together.
             if (ergebnis.grundwein_dw_lw < 0 || ergebnis.grundwein_qw_pw < 0)
             {
-                pdf_graphics.DrawString("Menge ok?", font12bold,
+                pdf_graphics.DrawString("Menge ok?", font10bold,
                     XBrushes.Black, tabelle1r6W2, XStringFormats.TopLeft);
-                pdf_graphics.DrawString("Menge ok?", font12bold,
+                pdf_graphics.DrawString("Menge ok?", font10bold,
                     XBrushes.Black, tabelle1r6W3, XStringFormats.TopLeft);
             }
             else
             {
                 pdf_graphics.DrawString(Convert.ToString(ergebnis.grundwein_dw_lw),
-                font12bold, XBrushes.Black, tabelle1r6W2, XStringFormats.TopLeft);
+                font10bold, XBrushes.Black, tabelle1r6W2, XStringFormats.TopLeft);
                 pdf_graphics.DrawString(Convert.ToString(ergebnis.grundwein_qw_pw),
-                    font12bold, XBrushes.Black, tabelle1r6W3, XStringFormats.TopLeft);
+                    font10bold, XBrushes.Black, tabelle1r6W3, XStringFormats.TopLeft);
             }
 
             //Dieser Ausdruck dient als Hilfe zum Ausfüllen der GHE-Meldung zur internen Verwendung!
             XRect tabelle1T1End1 = new XRect(50, 400, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString("Dieser Ausdruck dient als Hilfe zum Ausfüllen der GHE-Meldung zur internen Verwendung", font12bold,
+            pdf_graphics.DrawString("Dieser Ausdruck dient als Hilfe zum Ausfüllen der GHE-Meldung zur internen Verwendung", font10bold,
                 XBrushes.Black, tabelle1T1End1, XStringFormats.TopLeft);
 
             // One footer rectangle is reused with three alignments to place left, centre and right
             // text on the same line.
             XRect tableEnd = new XRect(50, 550, pdf_page.Width - 200, 600);
-            pdf_graphics.DrawString(Convert.ToString(DateTime.Now), font10,
+            pdf_graphics.DrawString(Convert.ToString(DateTime.Now), font8,
                 XBrushes.Black, tableEnd, XStringFormats.TopLeft);
-            pdf_graphics.DrawString("(c) WeinrechnerApp by Musterbehörde Weinbau", font10, XBrushes.Black, tableEnd, XStringFormats.TopCenter);
-            pdf_graphics.DrawString("www.musterbehoerde.example", font10, XBrushes.Black, tableEnd, XStringFormats.TopRight);
+            pdf_graphics.DrawString("(c) WeinrechnerApp by Musterbehörde Weinbau", font8, XBrushes.Black, tableEnd, XStringFormats.TopCenter);
+            pdf_graphics.DrawString("www.musterbehoerde.example", font8, XBrushes.Black, tableEnd, XStringFormats.TopRight);
 
             SaveFileDialog sfd = new SaveFileDialog();
             // There is a single filter entry, so the only FilterIndex is 1.

@@ -24,9 +24,8 @@ namespace WeinRechnerWinForm.Business
 
             XGraphics graph = XGraphics.FromPdfPage(page);
             XFont titleFont = new XFont("Arial", 18, XFontStyle.BoldItalic);
-            XFont subtitleFont = new XFont("Arial", 14, XFontStyle.Bold);
             XFont paragraphFont = new XFont("Arial", 10, XFontStyle.Regular);
-            XFont normalFont = new XFont("Arial", 10, XFontStyle.Bold);
+            XFont boldFont = new XFont("Arial", 10, XFontStyle.Bold);
             XFont footerFont = new XFont("Arial", 8, XFontStyle.Regular);
 
             #region Draw strings in #0
@@ -48,7 +47,7 @@ namespace WeinRechnerWinForm.Business
             // rebflaeche is divided by 10000 to print hectares, so it is taken to be in square
             // metres; e.g. 25000 becomes 2.5. If the field is an integer type the division
             // truncates.
-            graph.DrawString(System.Convert.ToString(ergebnis.rebflaeche / 10000), normalFont, XBrushes.Black, rect1B, XStringFormats.TopLeft);
+            graph.DrawString(System.Convert.ToString(ergebnis.rebflaeche / 10000), boldFont, XBrushes.Black, rect1B, XStringFormats.TopLeft);
             
             XRect rect2A = new XRect(50, 180, page.Width - 200, 600);
             graph.DrawString("Qualitätsgruppen", paragraphFont, XBrushes.Black, rect2A, XStringFormats.TopLeft);
@@ -64,11 +63,11 @@ namespace WeinRechnerWinForm.Business
             XRect rect3B = new XRect(300, 230, page.Width - 200, 600);
             // The per-hectare limits are stored in units of 100 litres and printed as litres; e.g.
             // 150 prints as 15000. The same factor is used as the divisor in the area row.
-            graph.DrawString(System.Convert.ToString(ergebnis.ertragswert_gw * 100), normalFont, XBrushes.Black, rect3B, XStringFormats.TopLeft);
+            graph.DrawString(System.Convert.ToString(ergebnis.ertragswert_gw * 100), boldFont, XBrushes.Black, rect3B, XStringFormats.TopLeft);
             XRect rect3C = new XRect(400, 230, page.Width - 200, 600);
-            graph.DrawString(System.Convert.ToString(ergebnis.ertragswert_dw_lw * 100), normalFont, XBrushes.Black, rect3C, XStringFormats.TopLeft);
+            graph.DrawString(System.Convert.ToString(ergebnis.ertragswert_dw_lw * 100), boldFont, XBrushes.Black, rect3C, XStringFormats.TopLeft);
             XRect rect3D = new XRect(600, 230, page.Width - 200, 600);
-            graph.DrawString(System.Convert.ToString(ergebnis.ertragswert_qw_pw * 100), normalFont, XBrushes.Black, rect3D, XStringFormats.TopLeft);
+            graph.DrawString(System.Convert.ToString(ergebnis.ertragswert_qw_pw * 100), boldFont, XBrushes.Black, rect3D, XStringFormats.TopLeft);
 
             XRect rect4 = new XRect(50, 280, page.Width - 200, 600);
             graph.DrawString("Bezugrebfläche zur Vermarktung", paragraphFont, XBrushes.Black, rect4, XStringFormats.TopLeft);
@@ -80,7 +79,7 @@ namespace WeinRechnerWinForm.Business
             // Area per quality group = litres / (per-hectare limit * 100), rounded to 4 places;
             // e.g. 45000 / (150 * 100) = 3.0 ha. A zero ertragswert_gw makes the double division
             // yield Infinity or NaN, which is printed as text.
-            graph.DrawString(System.Convert.ToString(System.Math.Round(ergebnis.vorschlag2_gw / (ergebnis.ertragswert_gw * 100), 4)), normalFont, XBrushes.Black, rect4B, XStringFormats.TopLeft);
+            graph.DrawString(System.Convert.ToString(System.Math.Round(ergebnis.vorschlag2_gw / (ergebnis.ertragswert_gw * 100), 4)), boldFont, XBrushes.Black, rect4B, XStringFormats.TopLeft);
             XRect rect4C = new XRect(400, 280, page.Width - 200, 600);            
             XRect rect4D = new XRect(600, 280, page.Width - 200, 600);
             // If either the DW/LW or the QW/PW amount is negative or above gesamtmenge, both of
@@ -88,20 +87,20 @@ namespace WeinRechnerWinForm.Business
             // gets its computed area.
             if (ergebnis.vorschlag2_dw_lw > ergebnis.gesamtmenge || ergebnis.vorschlag2_dw_lw < 0)
             {
-                graph.DrawString("0", normalFont, XBrushes.Black, rect4C, XStringFormats.TopLeft);
-                graph.DrawString("0", normalFont, XBrushes.Black, rect4D, XStringFormats.TopLeft);
+                graph.DrawString("0", boldFont, XBrushes.Black, rect4C, XStringFormats.TopLeft);
+                graph.DrawString("0", boldFont, XBrushes.Black, rect4D, XStringFormats.TopLeft);
             }
             else
             {
                 if (ergebnis.vorschlag2_qw_pw > ergebnis.gesamtmenge || ergebnis.vorschlag2_qw_pw < 0)
                 {
-                    graph.DrawString("0", normalFont, XBrushes.Black, rect4C, XStringFormats.TopLeft);
-                    graph.DrawString("0", normalFont, XBrushes.Black, rect4D, XStringFormats.TopLeft);
+                    graph.DrawString("0", boldFont, XBrushes.Black, rect4C, XStringFormats.TopLeft);
+                    graph.DrawString("0", boldFont, XBrushes.Black, rect4D, XStringFormats.TopLeft);
                 }
                 else
                 {
-                    graph.DrawString(System.Convert.ToString(System.Math.Round(ergebnis.vorschlag2_dw_lw / (ergebnis.ertragswert_dw_lw * 100), 4)), normalFont, XBrushes.Black, rect4C, XStringFormats.TopLeft);
-                    graph.DrawString(System.Convert.ToString(System.Math.Round(ergebnis.vorschlag2_qw_pw / (ergebnis.ertragswert_qw_pw * 100), 4)), normalFont, XBrushes.Black, rect4D, XStringFormats.TopLeft);
+                    graph.DrawString(System.Convert.ToString(System.Math.Round(ergebnis.vorschlag2_dw_lw / (ergebnis.ertragswert_dw_lw * 100), 4)), boldFont, XBrushes.Black, rect4C, XStringFormats.TopLeft);
+                    graph.DrawString(System.Convert.ToString(System.Math.Round(ergebnis.vorschlag2_qw_pw / (ergebnis.ertragswert_qw_pw * 100), 4)), boldFont, XBrushes.Black, rect4D, XStringFormats.TopLeft);
                 }
             }
            
@@ -112,27 +111,27 @@ namespace WeinRechnerWinForm.Business
             XRect rect5A = new XRect(50, 340, page.Width - 200, 600);
             graph.DrawString("(=Festlegung der max. vermarktbaren Menge)", paragraphFont, XBrushes.Black, rect5A, XStringFormats.TopLeft);
             XRect rect5B = new XRect(300, 330, page.Width - 200, 600);
-            graph.DrawString(System.Convert.ToString(ergebnis.vorschlag2_gw), normalFont, XBrushes.Black, rect5B, XStringFormats.TopLeft);
+            graph.DrawString(System.Convert.ToString(ergebnis.vorschlag2_gw), boldFont, XBrushes.Black, rect5B, XStringFormats.TopLeft);
             XRect rect5C = new XRect(400, 330, page.Width - 200, 600);
             XRect rect5D = new XRect(600, 330, page.Width - 200, 600);
             // Uses the same conditions as the area row above, so the area and litre rows of the
             // DW/LW and QW/PW columns always show "0" and "Menge ok?" together.
             if (ergebnis.vorschlag2_dw_lw > ergebnis.gesamtmenge || ergebnis.vorschlag2_dw_lw < 0)
             {
-                graph.DrawString("Menge ok?", normalFont, XBrushes.Black, rect5C, XStringFormats.TopLeft);
-                graph.DrawString("Menge ok?", normalFont, XBrushes.Black, rect5D, XStringFormats.TopLeft);
+                graph.DrawString("Menge ok?", boldFont, XBrushes.Black, rect5C, XStringFormats.TopLeft);
+                graph.DrawString("Menge ok?", boldFont, XBrushes.Black, rect5D, XStringFormats.TopLeft);
             }
             else
             {
                 if (ergebnis.vorschlag2_qw_pw > ergebnis.gesamtmenge || ergebnis.vorschlag2_qw_pw < 0)
                 {
-                    graph.DrawString("Menge ok?", normalFont, XBrushes.Black, rect5C, XStringFormats.TopLeft);
-                    graph.DrawString("Menge ok?", normalFont, XBrushes.Black, rect5D, XStringFormats.TopLeft);
+                    graph.DrawString("Menge ok?", boldFont, XBrushes.Black, rect5C, XStringFormats.TopLeft);
+                    graph.DrawString("Menge ok?", boldFont, XBrushes.Black, rect5D, XStringFormats.TopLeft);
                 }
                 else
                 {
-                    graph.DrawString(System.Convert.ToString(ergebnis.vorschlag2_dw_lw), normalFont, XBrushes.Black, rect5C, XStringFormats.TopLeft);
-                    graph.DrawString(System.Convert.ToString(ergebnis.vorschlag2_qw_pw), normalFont, XBrushes.Black, rect5D, XStringFormats.TopLeft);
+                    graph.DrawString(System.Convert.ToString(ergebnis.vorschlag2_dw_lw), boldFont, XBrushes.Black, rect5C, XStringFormats.TopLeft);
+                    graph.DrawString(System.Convert.ToString(ergebnis.vorschlag2_qw_pw), boldFont, XBrushes.Black, rect5D, XStringFormats.TopLeft);
                 }
             }
            
@@ -141,7 +140,7 @@ namespace WeinRechnerWinForm.Business
             
 
             XRect rect6 = new XRect(50, 400, page.Width - 200, 600);
-            graph.DrawString("Dieser Ausdruck dient als Hilfe zum Ausfüllen der GHE-Meldung zur internen Verwendung", normalFont, XBrushes.Black, rect6, XStringFormats.TopLeft);
+            graph.DrawString("Dieser Ausdruck dient als Hilfe zum Ausfüllen der GHE-Meldung zur internen Verwendung", boldFont, XBrushes.Black, rect6, XStringFormats.TopLeft);
 
             XRect rect7 = new XRect(50, 550, page.Width - 200, 600);
             // All three footer strings share rect7 and differ only in alignment. The centre and
@@ -204,9 +203,8 @@ namespace WeinRechnerWinForm.Business
 
             XGraphics graph = XGraphics.FromPdfPage(page);
             XFont titleFont = new XFont("Arial", 18, XFontStyle.BoldItalic);
-            XFont subtitleFont = new XFont("Arial", 14, XFontStyle.Bold);
             XFont paragraphFont = new XFont("Arial", 10, XFontStyle.Regular);
-            XFont normalFont = new XFont("Arial", 10, XFontStyle.Bold);
+            XFont boldFont = new XFont("Arial", 10, XFontStyle.Bold);
             XFont footerFont = new XFont("Arial", 8, XFontStyle.Regular);
 
             #region Draw strings in #0
@@ -223,7 +221,7 @@ namespace WeinRechnerWinForm.Business
             XRect rect1A = new XRect(50, 130, page.Width - 200, 600);
             graph.DrawString("Bezugrebfläche nach EU-Winbaukartei (ha):", paragraphFont, XBrushes.Black, rect1A, XStringFormats.TopLeft);
             XRect rect1B = new XRect(300, 130, page.Width - 200, 600);
-            graph.DrawString(System.Convert.ToString(ergebnis.rebflaeche / 10000), normalFont, XBrushes.Black, rect1B, XStringFormats.TopLeft);
+            graph.DrawString(System.Convert.ToString(ergebnis.rebflaeche / 10000), boldFont, XBrushes.Black, rect1B, XStringFormats.TopLeft);
 
             XRect rect2A = new XRect(50, 180, page.Width - 200, 600);
             graph.DrawString("Qualitätsgruppen", paragraphFont, XBrushes.Black, rect2A, XStringFormats.TopLeft);
@@ -237,11 +235,11 @@ namespace WeinRechnerWinForm.Business
             XRect rect3 = new XRect(50, 230, page.Width - 200, 600);
             graph.DrawString("Hektaretrag nach der Landesverordnung in Liter", paragraphFont, XBrushes.Black, rect3, XStringFormats.TopLeft);
             XRect rect3B = new XRect(300, 230, page.Width - 200, 600);
-            graph.DrawString(System.Convert.ToString(ergebnis.ertragswert_gw * 100), normalFont, XBrushes.Black, rect3B, XStringFormats.TopLeft);
+            graph.DrawString(System.Convert.ToString(ergebnis.ertragswert_gw * 100), boldFont, XBrushes.Black, rect3B, XStringFormats.TopLeft);
             XRect rect3C = new XRect(400, 230, page.Width - 200, 600);
-            graph.DrawString(System.Convert.ToString(ergebnis.ertragswert_dw_lw * 100), normalFont, XBrushes.Black, rect3C, XStringFormats.TopLeft);
+            graph.DrawString(System.Convert.ToString(ergebnis.ertragswert_dw_lw * 100), boldFont, XBrushes.Black, rect3C, XStringFormats.TopLeft);
             XRect rect3D = new XRect(600, 230, page.Width - 200, 600);
-            graph.DrawString(System.Convert.ToString(ergebnis.ertragswert_qw_pw * 100), normalFont, XBrushes.Black, rect3D, XStringFormats.TopLeft);
+            graph.DrawString(System.Convert.ToString(ergebnis.ertragswert_qw_pw * 100), boldFont, XBrushes.Black, rect3D, XStringFormats.TopLeft);
 
             XRect rect4 = new XRect(50, 280, page.Width - 200, 600);
             graph.DrawString("Bezugrebfläche zur Vermarktung", paragraphFont, XBrushes.Black, rect4, XStringFormats.TopLeft);
@@ -252,18 +250,18 @@ namespace WeinRechnerWinForm.Business
             XRect rect4D = new XRect(600, 280, page.Width - 200, 600);
             // QW/PW is printed unconditionally in this variant; only Grundwein and DW/LW are
             // checked, and only for negative values, with no upper bound against gesamtmenge.
-            graph.DrawString(System.Convert.ToString(System.Math.Round(ergebnis.qualiwein_qw_pw / (ergebnis.ertragswert_qw_pw * 100), 4)), normalFont, XBrushes.Black, rect4D, XStringFormats.TopLeft);
+            graph.DrawString(System.Convert.ToString(System.Math.Round(ergebnis.qualiwein_qw_pw / (ergebnis.ertragswert_qw_pw * 100), 4)), boldFont, XBrushes.Black, rect4D, XStringFormats.TopLeft);
             // A negative amount in either Grundwein or DW/LW zeroes both of those columns
             // together, since they share one condition.
             if (ergebnis.qualiwein_gw < 0 || ergebnis.qualiwein_dw_lw < 0)
             {
-                graph.DrawString("0", normalFont, XBrushes.Black, rect4B, XStringFormats.TopLeft);
-                graph.DrawString("0", normalFont, XBrushes.Black, rect4C, XStringFormats.TopLeft);
+                graph.DrawString("0", boldFont, XBrushes.Black, rect4B, XStringFormats.TopLeft);
+                graph.DrawString("0", boldFont, XBrushes.Black, rect4C, XStringFormats.TopLeft);
             }
             else
             {
-                graph.DrawString(System.Convert.ToString(System.Math.Round(ergebnis.qualiwein_gw / (ergebnis.ertragswert_gw * 100), 4)), normalFont, XBrushes.Black, rect4B, XStringFormats.TopLeft);
-                graph.DrawString(System.Convert.ToString(System.Math.Round(ergebnis.qualiwein_dw_lw / (ergebnis.ertragswert_dw_lw * 100), 4)), normalFont, XBrushes.Black, rect4C, XStringFormats.TopLeft);
+                graph.DrawString(System.Convert.ToString(System.Math.Round(ergebnis.qualiwein_gw / (ergebnis.ertragswert_gw * 100), 4)), boldFont, XBrushes.Black, rect4B, XStringFormats.TopLeft);
+                graph.DrawString(System.Convert.ToString(System.Math.Round(ergebnis.qualiwein_dw_lw / (ergebnis.ertragswert_dw_lw * 100), 4)), boldFont, XBrushes.Black, rect4C, XStringFormats.TopLeft);
             }
 
             XRect rect5 = new XRect(50, 330, page.Width - 200, 600);
@@ -273,22 +271,22 @@ namespace WeinRechnerWinForm.Business
             XRect rect5B = new XRect(300, 330, page.Width - 200, 600);
             XRect rect5C = new XRect(400, 330, page.Width - 200, 600);
             XRect rect5D = new XRect(600, 330, page.Width - 200, 600);
-            graph.DrawString(System.Convert.ToString(ergebnis.qualiwein_qw_pw), normalFont, XBrushes.Black, rect5D, XStringFormats.TopLeft);
+            graph.DrawString(System.Convert.ToString(ergebnis.qualiwein_qw_pw), boldFont, XBrushes.Black, rect5D, XStringFormats.TopLeft);
             // Same condition as the area row, so a column showing 0 ha also shows "Menge ok?" in
             // place of litres.
             if (ergebnis.qualiwein_gw < 0 || ergebnis.qualiwein_dw_lw < 0)
             {
-                graph.DrawString("Menge ok?", normalFont, XBrushes.Black, rect5B, XStringFormats.TopLeft);
-                graph.DrawString("Menge ok?", normalFont, XBrushes.Black, rect5C, XStringFormats.TopLeft);
+                graph.DrawString("Menge ok?", boldFont, XBrushes.Black, rect5B, XStringFormats.TopLeft);
+                graph.DrawString("Menge ok?", boldFont, XBrushes.Black, rect5C, XStringFormats.TopLeft);
             }
             else
             {
-                graph.DrawString(System.Convert.ToString(ergebnis.qualiwein_gw), normalFont, XBrushes.Black, rect5B, XStringFormats.TopLeft);
-                graph.DrawString(System.Convert.ToString(ergebnis.qualiwein_dw_lw), normalFont, XBrushes.Black, rect5C, XStringFormats.TopLeft);
+                graph.DrawString(System.Convert.ToString(ergebnis.qualiwein_gw), boldFont, XBrushes.Black, rect5B, XStringFormats.TopLeft);
+                graph.DrawString(System.Convert.ToString(ergebnis.qualiwein_dw_lw), boldFont, XBrushes.Black, rect5C, XStringFormats.TopLeft);
             }
 
             XRect rect6 = new XRect(50, 400, page.Width - 200, 600);
-            graph.DrawString("Dieser Ausdruck dient als Hilfe zum Ausfüllen der GHE-Meldung zur internen Verwendung", normalFont, XBrushes.Black, rect6, XStringFormats.TopLeft);
+            graph.DrawString("Dieser Ausdruck dient als Hilfe zum Ausfüllen der GHE-Meldung zur internen Verwendung", boldFont, XBrushes.Black, rect6, XStringFormats.TopLeft);
 
             XRect rect7 = new XRect(50, 550, page.Width - 200, 600);
             graph.DrawString(System.Convert.ToString(System.DateTime.Now), footerFont, XBrushes.Black, rect7, XStringFormats.TopLeft);

@@ -35,10 +35,9 @@ namespace WeinRechnerWinForm.Business
 
             // Create a font
             XFont titleFont = new XFont("Arial", 18, XFontStyle.BoldItalic);
-            XFont subTitleFont = new XFont("Arial", 14, XFontStyle.Italic);
             XFont font = new XFont("Arial", 10, XFontStyle.Regular);
             XFont fontBold = new XFont("Arial", 10, XFontStyle.Bold);
-            XFont boldFont = new XFont("Arial", 14, XFontStyle.Underline);
+            XFont underlineFont = new XFont("Arial", 14, XFontStyle.Underline);
             XFont fontSmall = new XFont("Arial", 8, XFontStyle.Regular);
 
             // Draw the text
@@ -109,7 +108,7 @@ namespace WeinRechnerWinForm.Business
 
             // The area heading sits at y=270, above the label rows. The per-class area values at
             // x=200 line up with the input values at y=310/350/390.
-            XRect rectMaengelRest = new XRect(200, 270, page.Width - 200, 600);
+            XRect rectFlaechenverbrauch = new XRect(200, 270, page.Width - 200, 600);
 
 
 
@@ -121,11 +120,11 @@ namespace WeinRechnerWinForm.Business
 
             // The summary columns use x=200/300/450. The wider last gap leaves room for the longer
             // "Flächenverbrauch gesamt" label.
-            XRect rectFValueGesammt = new XRect(200, 440, page.Width - 200, 600);
+            XRect rectFValueGesamt = new XRect(200, 440, page.Width - 200, 600);
             XRect rectFValueVerbrauch = new XRect(300, 440, page.Width - 200, 600);
             XRect rectFValueRest = new XRect(450, 440, page.Width - 200, 600);
 
-            XRect rectFVauleGValue = new XRect(200, 460, page.Width - 200, 600);
+            XRect rectFValueGValue = new XRect(200, 460, page.Width - 200, 600);
             XRect rectFValueVValue = new XRect(300, 460, page.Width - 200, 600);
             XRect rectFValueRValue = new XRect(450, 460, page.Width - 200, 600);
 
@@ -147,7 +146,7 @@ namespace WeinRechnerWinForm.Business
             XRect rectHeadline = new XRect(50, 240, page.Width - 200, 600);
 
 
-            gfx.DrawString("Ihre gewünschte Kontingentmenge", boldFont, XBrushes.Black, rectHeadline, XStringFormats.TopLeft);
+            gfx.DrawString("Ihre gewünschte Kontingentmenge", underlineFont, XBrushes.Black, rectHeadline, XStringFormats.TopLeft);
 
             gfx.DrawString("QbA/ Prädikatswein", font, XBrushes.Black, rectQBA, XStringFormats.TopLeft);
             gfx.DrawString(ergebnis.eingabe_qba, font, XBrushes.Black, rectQBAValue, XStringFormats.TopLeft);
@@ -158,18 +157,18 @@ namespace WeinRechnerWinForm.Business
             gfx.DrawString("Grundwein", font, XBrushes.Black, rectGrund, XStringFormats.TopLeft);
             gfx.DrawString(ergebnis.eingabe_grund, font, XBrushes.Black, rectGrundValue, XStringFormats.TopLeft);
 
-            gfx.DrawString("Flächenverbrauch in m²", font, XBrushes.Black, rectMaengelRest, XStringFormats.TopLeft);
+            gfx.DrawString("Flächenverbrauch in m²", font, XBrushes.Black, rectFlaechenverbrauch, XStringFormats.TopLeft);
             gfx.DrawString(Convert.ToString(ergebnis.verbrauch_qba), fontBold, XBrushes.Black, rectQBAFValue, XStringFormats.TopLeft);
             gfx.DrawString(Convert.ToString(ergebnis.verbrauch_tafel), fontBold, XBrushes.Black, rectTafelFValue, XStringFormats.TopLeft);
             gfx.DrawString(Convert.ToString(ergebnis.verbrauch_grundwein), fontBold, XBrushes.Black, rectGrundFValue, XStringFormats.TopLeft);
 
 
 
-            gfx.DrawString("Gesamtmenge", font, XBrushes.Black, rectFValueGesammt, XStringFormats.TopLeft);
+            gfx.DrawString("Gesamtmenge", font, XBrushes.Black, rectFValueGesamt, XStringFormats.TopLeft);
             gfx.DrawString("Flächenverbrauch gesamt", font, XBrushes.Black, rectFValueVerbrauch, XStringFormats.TopLeft);
             gfx.DrawString("Restfläche", font, XBrushes.Black, rectFValueRest, XStringFormats.TopLeft);
 
-            gfx.DrawString(Convert.ToString(ergebnis.gesamtmenge), fontBold, XBrushes.Black, rectFVauleGValue, XStringFormats.TopLeft);
+            gfx.DrawString(Convert.ToString(ergebnis.gesamtmenge), fontBold, XBrushes.Black, rectFValueGValue, XStringFormats.TopLeft);
             gfx.DrawString(Convert.ToString(ergebnis.verbrauch_gesamt), fontBold, XBrushes.Black, rectFValueVValue, XStringFormats.TopLeft);
             gfx.DrawString(Convert.ToString(ergebnis.restfläche), fontBold, XBrushes.Black, rectFValueRValue, XStringFormats.TopLeft);
 
