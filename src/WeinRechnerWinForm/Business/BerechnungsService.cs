@@ -28,7 +28,7 @@ namespace WeinRechnerWinForm.Business
             ergebnis.max_sr1 = Convert.ToInt32(be_1);
 
             // Berechne die erlaubte SR mit Verschnitt
-            double be_2 = mengeLiter / 0.75 - (Convert.ToDouble(ergebnis.max_vw) + mengeLiter);
+            double be_2 = mengeLiter / 0.75 - (ergebnis.max_vw + mengeLiter);
             // This subtracts the already floored max_vw, so both additions together stay within 75
             // %: 1333.33 - 1176 = 157.33, floored to 157.
             be_2 = Math.Floor(be_2);
@@ -57,18 +57,16 @@ namespace WeinRechnerWinForm.Business
             double menge3 = restzucker2 * proLiter;
 
             double menge1 = liter_gw + menge3;
-            double menge2 = menge3;
 
             ergebnis.liter_gw = Convert.ToInt32(menge1);
-            ergebnis.liter_vw = Convert.ToInt32(menge2);
+            ergebnis.liter_vw = Convert.ToInt32(menge3);
 
             // The share is measured against the final total menge1: 500 of 1500 gives 33.3 %.
             double menge3Prozent = menge3 / (menge1 / 100);
             // The base share is always reported as 100, whatever the mix.
             ergebnis.liter_gw_prozent = 100;
             ergebnis.liter_vw_prozent = Math.Round(menge3Prozent, 1);
-            double pruefung1 = menge3 / (menge1 / 100);
-            ergebnis.pruefung = pruefung1;
+            ergebnis.pruefung = menge3Prozent;
             return ergebnis;
         }
 
@@ -103,10 +101,9 @@ namespace WeinRechnerWinForm.Business
 
             ergebnis.pruefung = vw1prozent;
             double gw1prozent = gw / (liter_gv / 100);
-            double vw1prozent1 = vw / (liter_gv / 100);
 
             ergebnis.liter_gw_prozent = Math.Round(gw1prozent, 1);
-            ergebnis.liter_vw_prozent = Math.Round(vw1prozent1, 1);
+            ergebnis.liter_vw_prozent = Math.Round(vw1prozent, 1);
             return ergebnis;
         }
 
@@ -154,8 +151,7 @@ namespace WeinRechnerWinForm.Business
             ergebnis.ges_menge_mitSr_1 = Convert.ToInt32(Math.Floor(be_11));
 
             // Ergebnis2 SR1
-            double be_12 = vw_0;
-            ergebnis.be_gw_ohneSr_1 = Convert.ToInt32(Math.Floor(be_12));
+            ergebnis.be_gw_ohneSr_1 = Convert.ToInt32(Math.Floor(vw_0));
             double be_13 = vw_0 + liter_vw;
             ergebnis.ges_menge_ohneSr_1 = Convert.ToInt32(Math.Floor(be_13));
 
@@ -279,12 +275,9 @@ namespace WeinRechnerWinForm.Business
 
                 default: break;
             }
-            double mg_e1 = mg_e;
-            double asp_e1 = anreichspann;
 
             // auf_alk adds the spread to the mapped mg_e, not to the raw mostgew input.
             double auf_alk = (mg_e + anreichspann);
-            double pa_e1 = pa_e;
             // Example: pa_e 2.4 and anreichspann 10 give sach 2.4. With maisch_menge 1000,
             // sach_ges is 24, val_1 is Round(14.4) = 14 and menge_zug is 1014.
             double sach = ((pa_e * anreichspann) * 100 / 1000);
@@ -295,10 +288,10 @@ namespace WeinRechnerWinForm.Business
             double menge_zug = Math.Round(maisch_menge + val_1);
             int val_2a = (int)menge_zug;
 
-            ergebnis.mg_e = mg_e1;
-            ergebnis.asp_e = asp_e1;
+            ergebnis.mg_e = mg_e;
+            ergebnis.asp_e = anreichspann;
             ergebnis.auf_alk = auf_alk;
-            ergebnis.pa_e = pa_e1;
+            ergebnis.pa_e = pa_e;
             ergebnis.sach = sach;
             ergebnis.sach_ges = Math.Round(sach_ges,2);
             ergebnis.mehr_an = val_1a;
@@ -412,9 +405,7 @@ namespace WeinRechnerWinForm.Business
             }
 
             ergebnis.pruefung_zg = mg_z;
-            double mg_e = mg_a;
             double asp_e = mg_z - mg_a;
-            double auf_alk = mg_z;
             // val_1 and the following steps use the raw inputs, not the mapped mg_a and mg_z.
             // Example: 1000 at 80 raised to 90 gives val_1 10000, val_2 Round(111.1) = 111 and
             // val_3 889. A zielmostgew of 0 makes val_2 non-finite, and Convert.ToInt32 then
@@ -423,9 +414,9 @@ namespace WeinRechnerWinForm.Business
             double val_2 = Math.Round(val_1 / zielmostgew);
             double val_3 = Math.Round(maisch_menge - val_2);
 
-            ergebnis.mg_e = mg_e;
+            ergebnis.mg_e = mg_a;
             ergebnis.asp_e = asp_e;
-            ergebnis.auf_alk = auf_alk;
+            ergebnis.auf_alk = mg_z;
 
             int perm_entzug = Convert.ToInt32(val_2);
 
@@ -449,7 +440,6 @@ namespace WeinRechnerWinForm.Business
             // Region names are compared exactly and are case sensitive. Here, a name that matches
             // no entry returns a result with every field left at its default.
             string[] gebiet = new string[] { "Nahe", "Rheinhessen", "Pfalz", "Mosel-Saar-Ruwer" };
-            double be_ges_menge = erntemenge;
             if (eingabe_gebiet == gebiet[0] || eingabe_gebiet == gebiet[1] || eingabe_gebiet == gebiet[2])
             {
                 ergebnis.rebflaeche = ertragsrebfläche;
@@ -460,13 +450,13 @@ namespace WeinRechnerWinForm.Business
                 // Example with area 100 and harvest 150: (200 - 150) / 0.95 * 1.05 = 55.26,
                 // rounded to 55, so the remaining 95 goes to gw. In Vorschlag 2, (150 - 150) gives
                 // 0, so all 150 goes to dw_lw.
-                ergebnis.vorschlag1_qw_pw = Math.Round((2 * ertragsrebfläche - be_ges_menge) / 0.95 * 1.05);
-                ergebnis.vorschlag1_gw = Math.Round(be_ges_menge - ergebnis.vorschlag1_qw_pw);
+                ergebnis.vorschlag1_qw_pw = Math.Round((2 * ertragsrebfläche - erntemenge) / 0.95 * 1.05);
+                ergebnis.vorschlag1_gw = Math.Round(erntemenge - ergebnis.vorschlag1_qw_pw);
                 ergebnis.vorschlag1_dw_lw = 0;
                 // Vorschlag 2
-                ergebnis.vorschlag2_qw_pw = Math.Round((1.5 * ertragsrebfläche - be_ges_menge) / 0.45 * 1.05);
+                ergebnis.vorschlag2_qw_pw = Math.Round((1.5 * ertragsrebfläche - erntemenge) / 0.45 * 1.05);
                 ergebnis.vorschlag2_gw = 0;
-                ergebnis.vorschlag2_dw_lw = Math.Round(be_ges_menge - ergebnis.vorschlag2_qw_pw);
+                ergebnis.vorschlag2_dw_lw = Math.Round(erntemenge - ergebnis.vorschlag2_qw_pw);
             }
             else if (eingabe_gebiet == gebiet[3])
             {
@@ -477,13 +467,13 @@ namespace WeinRechnerWinForm.Business
                 ergebnis.ertragswert_dw_lw = 150;
                 ergebnis.ertragswert_qw_pw = 125;
                 // Vorschlag 1
-                ergebnis.vorschlag1_qw_pw = Math.Round((2 * ertragsrebfläche - be_ges_menge) / 0.75 * 1.25);
-                ergebnis.vorschlag1_gw = Math.Round(be_ges_menge - ergebnis.vorschlag1_qw_pw);
+                ergebnis.vorschlag1_qw_pw = Math.Round((2 * ertragsrebfläche - erntemenge) / 0.75 * 1.25);
+                ergebnis.vorschlag1_gw = Math.Round(erntemenge - ergebnis.vorschlag1_qw_pw);
                 ergebnis.vorschlag1_dw_lw = 0;
                 // Vorschlag 2
-                ergebnis.vorschlag2_qw_pw = Math.Round((1.5 * ertragsrebfläche - be_ges_menge) / 0.25 * 1.25);
+                ergebnis.vorschlag2_qw_pw = Math.Round((1.5 * ertragsrebfläche - erntemenge) / 0.25 * 1.25);
                 ergebnis.vorschlag2_gw = 0;
-                ergebnis.vorschlag2_dw_lw = Math.Round(be_ges_menge - ergebnis.vorschlag2_qw_pw);
+                ergebnis.vorschlag2_dw_lw = Math.Round(erntemenge - ergebnis.vorschlag2_qw_pw);
             }
             return ergebnis;
         }
@@ -498,28 +488,27 @@ namespace WeinRechnerWinForm.Business
         {
             Ergebnis_GHE2 ergebnis = new Ergebnis_GHE2();
             string[] gebiet = new string[] { "Nahe", "Rheinhessen", "Pfalz", "Mosel-Saar-Ruwer" };
-            double be_ges_menge = erntemenge;
             // Unlike BerechneGHEService, any name that is not one of the first three, including
             // null or an unknown region, takes the else branch with the 1.25 factors.
             if (eingabe_gebiet == gebiet[0] || eingabe_gebiet == gebiet[1] || eingabe_gebiet == gebiet[2])
             {
                 // Math.Floor rounds down, so negative intermediate results move further away from
                 // zero.
-                ergebnis.qualiwein_gw = Math.Floor((be_ges_menge - eingabe_qualiwein - (ertragsrebfläche - eingabe_qualiwein / 1.05) * 1.5) / 0.5 * 2);
-                ergebnis.qualiwein_dw_lw = Math.Floor((be_ges_menge - eingabe_qualiwein - ergebnis.qualiwein_gw));
-                ergebnis.landwein_gw = Math.Floor((be_ges_menge - eingabe_landwein - (ertragsrebfläche - eingabe_landwein / 1.5) * 1.05) / 0.95 * 2);
-                ergebnis.landwein_qw_pw = Math.Floor((be_ges_menge - ergebnis.landwein_gw - eingabe_landwein));
-                ergebnis.grundwein_dw_lw = Math.Floor((be_ges_menge - eingabe_grundwein - (ertragsrebfläche - eingabe_grundwein / 2) * 1.05) / 0.45 * 1.5);
-                ergebnis.grundwein_qw_pw = Math.Floor((be_ges_menge - eingabe_grundwein - ergebnis.grundwein_dw_lw));
+                ergebnis.qualiwein_gw = Math.Floor((erntemenge - eingabe_qualiwein - (ertragsrebfläche - eingabe_qualiwein / 1.05) * 1.5) / 0.5 * 2);
+                ergebnis.qualiwein_dw_lw = Math.Floor((erntemenge - eingabe_qualiwein - ergebnis.qualiwein_gw));
+                ergebnis.landwein_gw = Math.Floor((erntemenge - eingabe_landwein - (ertragsrebfläche - eingabe_landwein / 1.5) * 1.05) / 0.95 * 2);
+                ergebnis.landwein_qw_pw = Math.Floor((erntemenge - ergebnis.landwein_gw - eingabe_landwein));
+                ergebnis.grundwein_dw_lw = Math.Floor((erntemenge - eingabe_grundwein - (ertragsrebfläche - eingabe_grundwein / 2) * 1.05) / 0.45 * 1.5);
+                ergebnis.grundwein_qw_pw = Math.Floor((erntemenge - eingabe_grundwein - ergebnis.grundwein_dw_lw));
             }
             else
             {
-                ergebnis.qualiwein_gw = Math.Floor((be_ges_menge - eingabe_qualiwein - (ertragsrebfläche - eingabe_qualiwein / 1.25) * 1.5) / 0.5 * 2);
-                ergebnis.qualiwein_dw_lw = Math.Floor((be_ges_menge - eingabe_qualiwein - ergebnis.qualiwein_gw));
-                ergebnis.landwein_gw = Math.Floor((be_ges_menge - eingabe_landwein - (ertragsrebfläche - eingabe_landwein / 1.5) * 1.25) / 0.75 * 2);
-                ergebnis.landwein_qw_pw = Math.Floor((be_ges_menge - ergebnis.landwein_gw - eingabe_landwein));
-                ergebnis.grundwein_dw_lw = Math.Floor((be_ges_menge - eingabe_grundwein - (ertragsrebfläche - eingabe_grundwein / 2) * 1.25) / 0.25 * 1.5);
-                ergebnis.grundwein_qw_pw = Math.Floor((be_ges_menge - eingabe_grundwein - ergebnis.grundwein_dw_lw));
+                ergebnis.qualiwein_gw = Math.Floor((erntemenge - eingabe_qualiwein - (ertragsrebfläche - eingabe_qualiwein / 1.25) * 1.5) / 0.5 * 2);
+                ergebnis.qualiwein_dw_lw = Math.Floor((erntemenge - eingabe_qualiwein - ergebnis.qualiwein_gw));
+                ergebnis.landwein_gw = Math.Floor((erntemenge - eingabe_landwein - (ertragsrebfläche - eingabe_landwein / 1.5) * 1.25) / 0.75 * 2);
+                ergebnis.landwein_qw_pw = Math.Floor((erntemenge - ergebnis.landwein_gw - eingabe_landwein));
+                ergebnis.grundwein_dw_lw = Math.Floor((erntemenge - eingabe_grundwein - (ertragsrebfläche - eingabe_grundwein / 2) * 1.25) / 0.25 * 1.5);
+                ergebnis.grundwein_qw_pw = Math.Floor((erntemenge - eingabe_grundwein - ergebnis.grundwein_dw_lw));
             }
 
             return ergebnis;

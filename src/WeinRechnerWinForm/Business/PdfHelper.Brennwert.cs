@@ -123,7 +123,7 @@ namespace WeinRechnerWinForm.Business
                 // find it still locked or incomplete.
                 fileStream.Close();
                 // Opens the saved PDF with whatever program Windows associates with the file type.
-                Process.Start($"{ savefile.FileName}");
+                Process.Start(savefile.FileName);
             }
             savefile.Dispose();
         }
@@ -223,7 +223,7 @@ namespace WeinRechnerWinForm.Business
                         break;
                 }
                 fileStream.Close();
-                Process.Start($"{ savefile.FileName}");
+                Process.Start(savefile.FileName);
             }
             savefile.Dispose();
         }
