@@ -9,7 +9,7 @@ using Xunit;
 namespace WeinRechner.Tests
 {
     /// <summary>
-    /// One test a job (../shared/JOBS.md), through Controller and its IDataService as the forms
+    /// One test a job (the README lists them), through Controller and its IDataService as the forms
     /// join them; where the job has a report, the test also saves it and reads it back.
     /// </summary>
     public class JobTests
